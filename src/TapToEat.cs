@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; has no behaviour yet.
+/// </summary>
+public class TapToEat : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+
+	
+	}
+}
