@@ -13,6 +13,7 @@ public class Decorate : MonoBehaviour {
 	void Start () {
         GameManager.Instance.b_isSimpleBurger = false;
         GameManager.Instance.b_isEatBurger = false;
+        GameManager.Instance.i_BurgerLayers = 0;
         GameObject.Find("ParticleSystem").GetComponent<Renderer>().sortingOrder = 12;
         if (Advertisement.isSupported)
         {

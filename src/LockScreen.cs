@@ -15,8 +15,9 @@ public class LockScreen : MonoBehaviour {
 			iTween.Hash ("x", 0.1247988f, 
 				"Delay", 1f,
 				"time", 1f,
-				"easetype", iTween.EaseType.spring
-
+				"easetype", iTween.EaseType.spring,
+				"oncomplete", "hiddObjScale",
+				"oncompletetarget", gameObject
 			)
 		);
 

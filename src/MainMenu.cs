@@ -80,6 +80,7 @@ public class MainMenu : MonoBehaviour {
 	void Play()
 	{
 		if (!GameManager.Instance.b_isGameStart) {
+			GameManager.Instance.b_isGameStart = true;
 			StartCoroutine ("SoundOnClick");
 		}
 	}
