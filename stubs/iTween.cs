@@ -95,7 +95,7 @@ public class iTween : MonoBehaviour
 			return;
 		}
 		Apply (to);
-		if (args ["looptype"] is LoopType && (LoopType)args ["looptype"] == LoopType.pingPong) {
+		if (LoopType.pingPong.Equals (args ["looptype"])) {
 			Vector3 back = from;
 			from = to;
 			to = back;
