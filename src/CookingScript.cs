@@ -57,10 +57,11 @@ public class CookingScript : MonoBehaviour {
     {
         if(GameManager.Instance.b_isSaltCookingCheck)
         {
+            GameManager.Instance.b_isSaltCookingCheck = false;
             iTween.MoveTo(GameObject.Find("Salt"), iTween.Hash("y",-0.1f,"time",.3f,"easetype",iTween.EaseType.spring));
             iTween.MoveTo(GameObject.Find("Salt"), iTween.Hash("x", .63f, "y", -.33f,"Delay",0.3f,"time", .3f, "easetype", iTween.EaseType.spring));
-            // The salt flag stays set until SaltTransformation runs when this rotation ends, about
-            // 0.8 s in (0.6 s delay plus 0.2 s).
+            // SaltTransformation runs when this rotation ends, about 0.8 s in (0.6 s delay plus
+            // 0.2 s).
             iTween.RotateTo(GameObject.Find("Salt"), iTween.Hash("rotation", new Vector3(0f,0f,109.29f), "time", .2f, "Delay", .6f,"oncomplete","SaltTransformation","oncompletetarget",gameObject));
         }
     }
@@ -86,6 +87,7 @@ public class CookingScript : MonoBehaviour {
     void CallPepper()
     {
 		if (GameManager.Instance.b_isPepperCookingCheck) {
+			GameManager.Instance.b_isPepperCookingCheck = false;
 			iTween.MoveTo (GameObject.Find ("Pepper"), iTween.Hash ("y", -0.1f, "time", .3f, "easetype", iTween.EaseType.spring));
 			iTween.MoveTo (GameObject.Find ("Pepper"), iTween.Hash ("x", .83f, "y", -.33f, "Delay", 0.3f, "time", .3f, "easetype", iTween.EaseType.spring));
 			iTween.RotateTo (GameObject.Find ("Pepper"), iTween.Hash ("rotation", new Vector3 (0f, 0f, 109.29f), "time", .5f, "Delay", .6f, "oncomplete", "PepperTransformation", "oncompletetarget", gameObject));
@@ -151,9 +153,8 @@ public class CookingScript : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        // Escape, which is the Android back key, returns to build index 1 on every frame it is
-        // held.
-        if (Input.GetKey(KeyCode.Escape))
+        // Escape, which is the Android back key, returns to build index 1 once per press.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(1);
         }

@@ -23,10 +23,10 @@ public class Decorate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Triggers when the tenth layer is added or FinishBurger has been tapped. The count is
-        // bumped and b_isSimpleBurger is cleared below, so this block runs once. For example, 10
-        // becomes 11, which fails both this test and the buttons' 0 to 9 range.
-        if (GameManager.Instance.i_BurgerLayers==10 || GameManager.Instance.b_isSimpleBurger)
+        // Triggers when the tenth layer is added or FinishBurger has been tapped. b_isEatBurger is
+        // set and b_isSimpleBurger is cleared below, so this block runs once, even when a finish
+        // at nine layers bumps the count to 10.
+        if ((GameManager.Instance.i_BurgerLayers==10 && !GameManager.Instance.b_isEatBurger) || GameManager.Instance.b_isSimpleBurger)
         {
             // The bun spawns at the same point as the toppings and is parented under Clone, so
             // EatBurger's loop reaches it too.
@@ -56,7 +56,7 @@ public class Decorate : MonoBehaviour {
 
 
         }
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(1);
         }

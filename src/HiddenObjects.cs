@@ -455,16 +455,15 @@ public class HiddenObjects : MonoBehaviour
 			}
 		    // Escape, the Android back key, returns to scene 1 from any state, including
 		    // mid-countdown.
-		    if (Input.GetKey (KeyCode.Escape)) {
+		    if (Input.GetKeyDown (KeyCode.Escape)) {
 				    Application.LoadLevel (1);
 			   }
 		if (GameManager.Instance.b_isGameRead) {
 			GameManager.Instance.f_timer -= Time.deltaTime;
 			DisplayTime ();
-			// The float is truncated toward zero, so this fires while the timer is anywhere in
-			// (-1, 1), i.e. during the last displayed second; clearing b_isGameRead here stops the
-			// countdown so it fires once.
-			if ((int)GameManager.Instance.f_timer == 0) {
+			// Fires once the timer runs out, as the display reaches 0; clearing b_isGameRead here
+			// stops the countdown so it fires once.
+			if (GameManager.Instance.f_timer <= 0) {
 				GameManager.Instance.b_isGameOver = true;
 				GameManager.Instance.b_isGameRead = false;
 			iTween.MoveTo (GameObject.Find ("LossScreen"), iTween.Hash ("x",0, "time", 1f, "easetype", iTween.EaseType.easeOutBounce));
@@ -474,8 +473,7 @@ public class HiddenObjects : MonoBehaviour
      		}
      		void DisplayTime()
      		{
-		 // Rounds up so the display reads 1 while under one second remains, matching the
-		 // truncating game-over check that ends play at that point.
+		 // Rounds up so the display reads 1 while under one second remains.
 		 GameObject.Find("Timer").GetComponent<tk2dTextMesh>().text = (Mathf.CeilToInt(GameManager.Instance.f_timer)).ToString();
      		}
 

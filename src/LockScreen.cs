@@ -160,9 +160,8 @@ public class LockScreen : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// GetKey fires every frame while held, so the load and ad request may repeat until the
-		// scene unloads.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyDown fires once per press, so the load and ad request run once.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.LoadLevel (0);
 			AdsHandler.Instance.InitializeAdmobInterstitial ();
 		}

@@ -270,7 +270,7 @@ namespace UnityEngine
 		public static bool mousePressed;
 		public static readonly HashSet<KeyCode> held = new HashSet<KeyCode> ();
 
-		public static bool GetKey (KeyCode key)
+		public static bool GetKeyDown (KeyCode key)
 		{
 			return held.Contains (key);
 		}

@@ -137,7 +137,7 @@ public class HiddenObjectsTests : Playing
 		Assert.Contains ("position 10 0 0", Show ("LossScreen"));
 		Play ("wait 3");
 		Assert.Contains ("position 0 0 0", Show ("LossScreen"));
-		Assert.Contains ("text 1", Show ("Timer"));
+		Assert.Contains ("text 0", Show ("Timer"));
 		Play ("tap Replay", "tap Home");
 		Assert.Equal (new[] { "level 2 loaded", "level 2 loaded", "level 0 loaded" }, Loads.TakeLast (3));
 	}
@@ -214,6 +214,17 @@ public class DecorationTests : Playing
 		Play ("tap IconCheeseBg", "tap BurgerButton", "tap IconKetchupBg");
 		Assert.Equal (new[] { "cheese(Clone)", "BurgerTop(Clone)" }, Enumerable.Range (0, Burger.childCount).Select (i => Burger.GetChild (i).gameObject.name));
 		Assert.Equal ("no button IconKetchupBg", Lines.Last ());
+	}
+
+	[Fact]
+	public void FinishOnTheNinthLayerPlacesOneBun ()
+	{
+		Start (3);
+		ToLevel ("BurgerDecoration");
+		Play (Toppings.Take (9).Select (name => "tap " + name).ToArray ());
+		Play ("tap BurgerButton", "wait 0.1");
+		Assert.Equal (10, Burger.childCount);
+		Assert.Equal (1, Count ("Increment"));
 	}
 
 	[Fact]
