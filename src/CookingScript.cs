@@ -74,12 +74,12 @@ public class CookingScript : MonoBehaviour {
         iTween.RotateTo(GameObject.Find("Salt"), iTween.Hash("rotation", new Vector3(0f, 0f, 0f), "time", .5f, "Delay", 2.0f));
         // Pepper unlocks only when this return move finishes, 3 s after this call (2.5 s delay
         // plus 0.5 s). The rotation back (2.0 s plus 0.5 s) ends just as this move starts.
-        iTween.MoveTo(GameObject.Find("Salt"), iTween.Hash("x", 5.6f, "y", -1.007f, "Delay", 2.5f, "time", .5f, "easetype", iTween.EaseType.spring,"oncomplete","PepparrCAll","oncompletetarget",gameObject));
+        iTween.MoveTo(GameObject.Find("Salt"), iTween.Hash("x", 5.6f, "y", -1.007f, "Delay", 2.5f, "time", .5f, "easetype", iTween.EaseType.spring,"oncomplete","UnlockPepper","oncompletetarget",gameObject));
         GameManager.Instance.b_isSaltCookingCheck = false;
         GameObject.Find("Arrow").transform.position = new Vector3(4.12f, -2.732443f, 0);
     }
 
-    void PepparrCAll()
+    void UnlockPepper()
     {
         GameManager.Instance.b_isPepperCookingCheck = true;
     }
