@@ -67,7 +67,7 @@ public class GameManager {
 	/// <summary>
 	/// Seconds until the next ad request, decremented by SoundController.
 	/// </summary>
-	public float TimerObject = 60f;
+	public float AdTimer = 60f;
 
 	private int Counter;
 

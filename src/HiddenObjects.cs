@@ -424,9 +424,9 @@ public class HiddenObjects : MonoBehaviour
 			   }
 	     		AdsHandler.Instance.ShowAdmobInterstitial(); 
 		
-				// The next level starts from the TimerObject value of 60 set on the shared
-				// GameManager.
-				GameManager.Instance.TimerObject = 60;
+				// The ad countdown on the shared GameManager starts over at 60 seconds after the
+				// interstitial call above.
+				GameManager.Instance.AdTimer = 60;
 				StartCoroutine ("GoToNextLevel");
          }
          /// <summary>

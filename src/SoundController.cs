@@ -18,12 +18,12 @@ public class SoundController : MonoBehaviour {
 		{
 			// The countdown pauses while an ad is flagged ready and resumes only after another
 			// script clears the flag.
-			GameManager.Instance.TimerObject -= Time.deltaTime;
+			GameManager.Instance.AdTimer -= Time.deltaTime;
 
-			if( GameManager.Instance.TimerObject <= 0 )
+			if( GameManager.Instance.AdTimer <= 0 )
 			{
 				// Reset to 60 seconds, giving roughly one interstitial request per minute.
-				GameManager.Instance.TimerObject = 60;
+				GameManager.Instance.AdTimer = 60;
 
 				if( !GameManager.Instance.isAdReady )
 				{

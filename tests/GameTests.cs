@@ -278,7 +278,7 @@ public class AdTimerTests : Playing
 		Assert.Equal (0, Count ("interstitial requested"));
 		Play ("wait 0.2", "wait 70");
 		Assert.Equal (1, Count ("interstitial requested"));
-		Assert.Equal (60f, GameManager.Instance.TimerObject);
+		Assert.Equal (60f, GameManager.Instance.AdTimer);
 		// The level select asks for one more on its way to the hidden objects, whose Next shows one.
 		ToLevel ("HiddenObjects");
 		Play ("tap Next", "wait 59.5");
