@@ -474,7 +474,7 @@ public class HiddenObjects : MonoBehaviour
      		void DisplayTime()
      		{
 		 // Rounds up so the display reads 1 while under one second remains.
-		 GameObject.Find("Timer").GetComponent<tk2dTextMesh>().text = (Mathf.CeilToInt(GameManager.Instance.f_timer)).ToString();
+		 GameObject.Find("Timer").GetComponent<tk2dTextMesh>().text = Mathf.CeilToInt(GameManager.Instance.f_timer).ToString();
      		}
 
      		void Home()
